@@ -1,0 +1,16 @@
+using UnityEngine;
+using PRIDALIN;
+
+
+public class MoreBtnEvent : MonoBehaviour {
+
+	/// <summary>
+	/// Reads InputX.enabled but takes no action.
+	/// </summary>
+	void OnMouseUpAsButton () {
+		bool temp = InputX.enabled;
+		if (temp) {
+			
+		}
+	}
+}
