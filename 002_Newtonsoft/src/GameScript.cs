@@ -9,7 +9,7 @@ using PRIDALIN;
 /// </summary>
 public class GameScript : MonoBehaviour
 {
-    public Allrefrence Allref;
+    public AllRefrence Allref;
     public TextMesh Countertext;
     public GameObject[] AllRoadBoxArray;
     public Texture2D[] AvailableBoxImage;

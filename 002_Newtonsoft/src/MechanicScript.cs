@@ -125,6 +125,7 @@ public class MechanicScript : MonoBehaviour {
 					drgMgrWhyMutliple[a] = objsFromPanel[a].GetComponent<DragManagerVj>();
 					DragConfig cfg = new DragConfig();
 					cfg.Offset = new Vector3(0.5f,0.5f,0.0f);
+					drgMgrWhyMutliple[a].config = cfg;
 				}
 			}
 			
