@@ -69,13 +69,11 @@ public class ToolkitTests : WorldTest
 		Assert.Equal(1, AudioListener.volume);
 
 		InputX.enabled = false;
-		Press(Vector3.zero);
-		Release();
+		Run("click Sound_btn");
 		Assert.Equal(1, AudioListener.volume);
 
 		InputX.enabled = true;
-		Press(Vector3.zero);
-		Release();
+		Run("click Sound_btn");
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Equal(0, PlayerPrefs.GetInt("sound_is"));
 	}
@@ -115,22 +113,18 @@ public class ToolkitTests : WorldTest
 		PRIDALINDrag2D.Instance.onDragStarted += o => calls.Add("started " + o.name);
 		PRIDALINDrag2D.Instance.onDragEnded += o => calls.Add("ended " + o.name);
 
-		Press(new Vector3(-3, 0, 0));
-		Release();
+		Run("drag notRegistered 0,0");
 		Assert.Empty(calls);
-
-		Press(new Vector3(1, 1, 0));
-		PointerAt(new Vector3(2, -1, 0));
-		Wait(0.1f);
-		Assert.True(box.transform.position == new Vector3(3, 0, -1));
-		Release();
-		Assert.Equal(new[] { "started box", "ended box" }, calls);
 		Assert.True(other.transform.position == new Vector3(-3, 0, 0));
 
-		Press(new Vector3(3, 0, 0));
+		Run("press box", "move 2,-1");
+		Assert.True(box.transform.position == new Vector3(3, 0, -1));
+		Run("release");
+		Assert.Equal(new[] { "started box", "ended box" }, calls);
+
+		Run("press box");
 		PRIDALINDrag2D.Instance.ForceRemoveDragged();
-		PointerAt(Vector3.zero);
-		Wait(0.1f);
+		Run("move 0,0");
 		Assert.Equal("ended box", calls[3]);
 		Assert.True(box.transform.position == new Vector3(3, 0, -1));
 	}

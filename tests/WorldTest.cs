@@ -26,26 +26,19 @@ public abstract class WorldTest : IDisposable
 		File.Delete(m_prefs);
 	}
 
+	/// <summary>Start program commands, one a line.</summary>
+	protected static void Run(params string[] commands)
+	{
+		foreach (string command in commands) Commands.Run(command);
+	}
+
 	protected static void Wait(float seconds)
 	{
-		for (int i = 0; i < Math.Round(seconds / Engine.FrameTime); i++) Engine.Step();
+		Commands.Wait(seconds);
 	}
 
-	protected static void PointerAt(Vector3 world)
+	protected static Vector3 Position(string name)
 	{
-		Engine.PointerPosition = Camera.main.WorldToScreenPoint(world);
-	}
-
-	protected static void Press(Vector3 world)
-	{
-		PointerAt(world);
-		Engine.PointerHeld = true;
-		Engine.Step();
-	}
-
-	protected static void Release()
-	{
-		Engine.PointerHeld = false;
-		Engine.Step();
+		return Engine.FindAny(name).transform.position;
 	}
 }
