@@ -48,6 +48,34 @@ public static class SceneKit
 		return go;
 	}
 
+	/// <summary>An empty object placed under the parent.</summary>
+	public static Transform Group(string name, float x, float y, Transform parent = null, float z = 0)
+	{
+		Transform t = new GameObject(name).transform;
+		t.parent = parent;
+		t.localPosition = new Vector3(x, y, z);
+		return t;
+	}
+
+	/// <summary>
+	/// The settings corner the activities share, in a group: SettingBtn, and three panels parked above
+	/// the screen (y 6) that hold LevelBtn, SoundBtn and ShareBtn. All send to the receiver.
+	/// </summary>
+	public static Transform Settings(string group, Component receiver, out Transform[] panels, out Transform sound, Transform parent = null)
+	{
+		Transform settings = Group(group, 0, 0, parent, parent == null ? -5 : 5);
+		Button("SettingBtn", receiver, 6, 4.11f, settings);
+		panels = new Transform[3];
+		string[] buttons = { "LevelBtn", "SoundBtn", "ShareBtn" };
+		for (int i = 0; i < 3; i++)
+		{
+			panels[i] = Group("settingPanel" + i, 4.6f - 1.4f * i, 6, settings);
+			Button(buttons[i], receiver, 0, 0, panels[i]);
+		}
+		sound = panels[1].GetChild(0);
+		return settings;
+	}
+
 	/// <summary>
 	/// Fills the script's empty public references with blank placeholders named after the field (array
 	/// entries: name plus index): objects apart from every other placeholder, textures, materials, clips

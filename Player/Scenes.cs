@@ -18,6 +18,8 @@ public static partial class Scenes
 		Engine.AddScene("HomeScreen", HomeScreen);
 		Engine.AddScene("PlaneSelection", PlaneSelection);
 		Engine.AddScene("LevelSelection", LevelSelection);
+		Engine.AddScene("PlaneControl", PlaneControl);
+		Engine.AddScene("FreeFlow", FreeFlow);
 		Engine.LoadScene("HomeScreen");
 		Engine.Step();
 		if (scene == "HomeScreen") return;

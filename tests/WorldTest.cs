@@ -19,6 +19,15 @@ public abstract class WorldTest : IDisposable
 		Engine.PrefsPath = m_prefs;
 		Engine.Output = Lines.Add;
 		PRIDALIN.InputX.enabled = true;
+		LevelSelection.LevelsPlayed = 1;
+	}
+
+	/// <summary>Starts the scene with these saved preferences.</summary>
+	protected static void Start(string scene, params (string key, int value)[] prefs)
+	{
+		foreach ((string key, int value) in prefs) PlayerPrefs.SetInt(key, value);
+		PlayerPrefs.Save();
+		Scenes.Start(scene);
 	}
 
 	public void Dispose()

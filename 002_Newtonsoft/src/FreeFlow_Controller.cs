@@ -34,7 +34,9 @@ public class FreeFlow_Controller : PRIDALINSingleton<FreeFlow_Controller>
 	// Update is called once per frame
 	void Update()
 	{
+		// A drag held while the level ends must not carry over into the next level.
 		if(!PRIDALINSingleton<FreeFlow_LevelDesign>.Instance.IsGameActive()) {
+			m_isDragginTrain = false;
 			return;
 		}
 		bool mouseBtnUp = Input.GetMouseButtonUp(0);
