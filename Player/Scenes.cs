@@ -20,6 +20,8 @@ public static partial class Scenes
 		Engine.AddScene("LevelSelection", LevelSelection);
 		Engine.AddScene("PlaneControl", PlaneControl);
 		Engine.AddScene("FreeFlow", FreeFlow);
+		Engine.AddScene("PuzzleDrive", PuzzleDrive);
+		Engine.AddScene("BurningPlane", BurningPlane);
 		Engine.LoadScene("HomeScreen");
 		Engine.Step();
 		if (scene == "HomeScreen") return;
@@ -73,7 +75,7 @@ public static partial class Scenes
 		Text("Label_Text", 0, 0, Obj("PRIDALINStartAlert_No_Btn", -2, -3, btns).transform);
 		Text("Label_Text", 0, 0, Obj("PRIDALINStartAlert_Yes_Btn", 2, -3, btns).transform);
 		PRIDALINStartAlert script = alert.AddComponent<PRIDALINStartAlert>();
-		script.MaxMessageSize = 6;
+		script.MaxMessageSize = 2;
 		// The editor fills the references from these children through OnDrawGizmos.
 		alert.SendMessage("OnDrawGizmos");
 		return script;
