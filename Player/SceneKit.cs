@@ -78,8 +78,8 @@ public static class SceneKit
 
 	/// <summary>
 	/// Fills the script's empty public references with blank placeholders named after the field (array
-	/// entries: name plus index): objects apart from every other placeholder, textures, materials, clips
-	/// and linear curves. The arrays named get that length first.
+	/// entries: name plus index): objects apart from every other placeholder (particle systems without a
+	/// collider), textures, materials, clips and linear curves. The arrays named get that length first.
 	/// </summary>
 	public static T Fill<T>(T script, params (string field, int length)[] arrays) where T : MonoBehaviour
 	{
@@ -118,8 +118,8 @@ public static class SceneKit
 		if (type == typeof(PRIDALINAnimationCurve)) return new PRIDALINAnimationCurve();
 		if (type == typeof(Camera)) return Camera.main;
 		if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return null;
+		if (type == typeof(ParticleSystem)) return Group(name, 1000 + 10 * s_placeholders++, 1000).gameObject.AddComponent<ParticleSystem>();
 		GameObject go = Obj(name, 1000 + 10 * s_placeholders++, 1000);
-		if (type == typeof(ParticleSystem)) return go.AddComponent<ParticleSystem>();
 		if (type == typeof(TextMesh)) return go.AddComponent<TextMesh>();
 		if (type == typeof(GameObject)) return go;
 		if (type == typeof(Transform)) return go.transform;

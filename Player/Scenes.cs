@@ -22,6 +22,7 @@ public static partial class Scenes
 		Engine.AddScene("FreeFlow", FreeFlow);
 		Engine.AddScene("PuzzleDrive", PuzzleDrive);
 		Engine.AddScene("BurningPlane", BurningPlane);
+		Engine.AddScene("PlaneSimulator", PlaneSimulator);
 		Engine.LoadScene("HomeScreen");
 		Engine.Step();
 		if (scene == "HomeScreen") return;
