@@ -22,6 +22,14 @@ public static class SceneKit
 		return go;
 	}
 
+	/// <summary>An object with a renderer and no collider: something to see that is never pressed.</summary>
+	public static GameObject Sprite(string name, float x, float y, Transform parent = null, float z = 0)
+	{
+		GameObject go = Group(name, x, y, parent, z).gameObject;
+		go.AddComponent<Renderer>().sharedMaterial = new Material(Shader.Find("Standard")) { name = name };
+		return go;
+	}
+
 	/// <summary>An object with a renderer and a text.</summary>
 	public static TextMesh Text(string name, float x, float y, Transform parent = null)
 	{

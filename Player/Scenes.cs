@@ -23,6 +23,9 @@ public static partial class Scenes
 		Engine.AddScene("PuzzleDrive", PuzzleDrive);
 		Engine.AddScene("BurningPlane", BurningPlane);
 		Engine.AddScene("PlaneSimulator", PlaneSimulator);
+		Engine.AddScene("AirportCare", AirportCare);
+		Engine.AddScene("CargoSorting", CargoSorting);
+		Engine.AddScene("FoodView", FoodView);
 		Engine.LoadScene("HomeScreen");
 		Engine.Step();
 		if (scene == "HomeScreen") return;
