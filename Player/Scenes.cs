@@ -26,6 +26,9 @@ public static partial class Scenes
 		Engine.AddScene("AirportCare", AirportCare);
 		Engine.AddScene("CargoSorting", CargoSorting);
 		Engine.AddScene("FoodView", FoodView);
+		Engine.AddScene("BodyShop", BodyShop);
+		Engine.AddScene("DressUp", DressUp);
+		Engine.AddScene("Mechanic", Mechanic);
 		Engine.LoadScene("HomeScreen");
 		Engine.Step();
 		if (scene == "HomeScreen") return;

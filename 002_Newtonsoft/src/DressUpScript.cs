@@ -508,6 +508,8 @@ public class DressUpScript : MonoBehaviour {
 
 		if (settingPanelOn) {
 
+			settingButton.GetComponent<BoxCollider> ().enabled = false;
+			StartCoroutine ("SetBoxCollider");
 			// The three panel items move with delays of 0, 0.3 and 0.6 s, each over 0.5 s, so the
 			// last one settles 1.1 s after the press.
 			Animation2D.DoAnimate (settingPanel [0], new Vector3 (settingPanel [0].position.x, 4.11f, settingPanel [0].position.z), Animation2D.AnimationMode.Position, false, 0, btncurve, 0.5f, Vector3.one);
@@ -517,6 +519,8 @@ public class DressUpScript : MonoBehaviour {
 
 		} else {
 
+			settingButton.GetComponent<BoxCollider> ().enabled = false;
+			StartCoroutine ("SetBoxColliderImmediate");
 			Animation2D.DoAnimate (settingPanel [0], new Vector3 (settingPanel [0].position.x, 6f, settingPanel [0].position.z), Animation2D.AnimationMode.Position, false, 0, btncurve, 0.5f, Vector3.one);
 			Animation2D.DoAnimate (settingPanel [1], new Vector3 (settingPanel [1].position.x, 6f, settingPanel [1].position.z), Animation2D.AnimationMode.Position, false, 0.3f, btncurve, 0.5f, Vector3.one);
 			Animation2D.DoAnimate (settingPanel [2], new Vector3 (settingPanel [2].position.x, 6f, settingPanel [2].position.z), Animation2D.AnimationMode.Position, false, 0.6f, btncurve, 0.5f, Vector3.one);
