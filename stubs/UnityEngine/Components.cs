@@ -102,13 +102,11 @@ namespace UnityEngine
 
 		public Color color = Color.white;
 		public Texture mainTexture;
-		public Shader shader;
 
-		public Material(Shader shader) { this.shader = shader; name = shader == null ? "" : shader.name; }
+		public Material(Shader shader) { name = shader == null ? "" : shader.name; }
 		public Material(Material source)
 		{
 			name = source.name;
-			shader = source.shader;
 			color = source.color;
 			mainTexture = source.mainTexture;
 			m_floats = new Dictionary<string, float>(source.m_floats);
@@ -136,7 +134,6 @@ namespace UnityEngine
 		}
 
 		public void SetPixels(Color[] colors) { m_pixels = (Color[])colors.Clone(); }
-		public Color[] GetPixels() { return (Color[])m_pixels.Clone(); }
 		public void Apply() { }
 	}
 

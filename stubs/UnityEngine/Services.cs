@@ -68,7 +68,6 @@ namespace UnityEngine
 				Vector3 local = t.InverseTransformPoint(ray.GetPoint(distance));
 				if (Math.Abs(local.x) > box.size.x / 2 || Math.Abs(local.y) > box.size.y / 2) continue;
 				hit.collider = box;
-				hit.point = ray.GetPoint(distance);
 				hit.distance = distance;
 				found = true;
 			}
