@@ -14,6 +14,8 @@ public static partial class Scenes
 		{
 			levels.Levels[i] = Button("Level_" + (i + 1), levels, -54 + 2 * (i % 5), 3 - 2 * (i / 5)).transform;
 		}
+		// MenuBtn, hidden while the trains run, is the settings corner; it rides with the camera between the
+		// selection view and the level.
 		levels.MenuBtn = Settings("MenuBtn", levels, out levels.settingPanel, out levels.sound, cam.transform).gameObject;
 		Fill(levels, ("levelBG", 4), ("particleCompletion", 2), ("reachYourDestination", 5));
 	}
