@@ -4,8 +4,6 @@ namespace UnityEngine
 {
 	public class WebCamTexture : Texture
 	{
-		bool m_playing;
-
 		public WebCamTexture()
 		{
 			name = "WebCamTexture";
@@ -13,10 +11,9 @@ namespace UnityEngine
 			height = 480;
 		}
 
-		public bool isPlaying { get { return m_playing; } }
-
-		public void Play() { m_playing = true; }
-		public void Stop() { m_playing = false; }
+		/// <summary>There is no device to start or stop.</summary>
+		public void Play() { }
+		public void Stop() { }
 
 		/// <summary>The current picture: blank.</summary>
 		public Color[] GetPixels() { return new Color[width * height]; }
