@@ -4,8 +4,8 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// The start program's commands, one a line: click, press, move, release, drag, key, wait, send, show
-/// and quit. Names are GameObject names (quoted when they hold spaces); a target is a name or world
+/// The start program's commands, one a line: click, press, move, release, drag, key, wait, send, show,
+/// load and quit. Names are GameObject names (quoted when they hold spaces); a target is a name or world
 /// coordinates "x,y". Screen points come from Camera.main.
 /// </summary>
 public static class Commands
@@ -30,6 +30,7 @@ public static class Commands
 				case "wait": Wait(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
 				case "send": Find(words[1]).SendMessage(words[2]); Engine.Step(); break;
 				case "show": Engine.Output(Describe(Find(words[1]))); break;
+				case "load": Application.LoadLevel(words[1]); Engine.Step(); break;
 				default: Engine.Output("unknown command: " + command); break;
 			}
 		}

@@ -32,6 +32,8 @@ public static partial class Scenes
 		}
 		food.AirHostest = Sprite("AirHostest", 10, 0, null, 1);
 		food.cloudes = Sprite("cloudes", 13, 0, null, 2);
+		food.Partical_PickUp = Group("Partical_PickUp", 1000, 990).gameObject;
+		food.Partical_TaskComplete = Group("Partical_TaskComplete", 1010, 990).gameObject;
 		food.settingBtns = Settings("settingBtns", food, out food.settingPanel, out food.sound).gameObject;
 		Fill(food, ("TableFoodTexture", 6), ("TrayFoodTexture", 6), ("WishTexture", 6), ("FoodOnTrayId", 3), ("WishId", 3),
 			("FoodAppreciation", 2), ("EatingPartical", 3));

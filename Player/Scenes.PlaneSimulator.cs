@@ -150,5 +150,7 @@ public static partial class Scenes
 		tool.originaltoprightscrue = Obj("originaltoprightscrue", 4, -2.5f, null, -0.5f);
 		tool.originalbottomrightscrue = Obj("originalbottomrightscrue", 4, -4.5f, null, -0.5f);
 		Fill(tool, ("particleCompletion", 1));
+		// The scene's own script, with the button that sends it Action_Button.
+		Button("Button", Script<PlaneSimulator>("PlaneSimulator"), 6.5f, -4.5f);
 	}
 }

@@ -53,6 +53,7 @@ public static partial class Scenes
 		Fill(sounds, ("particles", 4), ("appreciationSounds", 17));
 		GameObject more = Obj("MoreBtn", -104.48f, 4.23f);
 		more.AddComponent<MoreDontDestroy>();
+		more.AddComponent<MoreBtnEvent>();
 		WebserviceDemo web = Script<WebserviceDemo>("WebserviceDemo");
 		web.MoreBtn = more;
 		web.moreBtnRenderr = more.GetComponent<Renderer>();
@@ -107,7 +108,7 @@ public static partial class Scenes
 		Fill(script);
 	}
 
-	/// <summary>The activity list: its code in this project is only LevelScreenScript.ScrollId.</summary>
+	/// <summary>The activity list: its code in this project is only LevelScreenScript (ScrollId, and LevelPlayed on a new install).</summary>
 	static void LevelSelection()
 	{
 		Script<LevelScreenScript>("LevelScreenScript");

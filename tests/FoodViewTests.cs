@@ -13,6 +13,7 @@ public class FoodViewTests : WorldTest
 		return "_ServingPlate" + (System.Array.IndexOf(Food.FoodOnTrayId, Food.WishId[passenger]) + 1);
 	}
 
+	/// <summary>The passengers are served 2, 0, 1 and the last served is fed first: the pick-up effect left on its food takes no press.</summary>
 	[Fact]
 	public void TwoRoundsOfServingAndFeedingFinishTheLevel()
 	{
@@ -20,10 +21,10 @@ public class FoodViewTests : WorldTest
 		for (int round = 0; round < 2; round++)
 		{
 			Run(round == 0 ? "wait 2.5" : "wait 5");
-			for (int p = 0; p < 3; p++) Run("drag " + DishFor(p) + " " + Tables[p]);
+			foreach (int p in new[] { 2, 0, 1 }) Run("drag " + DishFor(p) + " " + Tables[p]);
 			Run("wait 0.1");
 			Assert.True(Food.canEat);
-			for (int p = 0; p < 3; p++)
+			foreach (int p in new[] { 1, 0, 2 })
 			{
 				Run("press PlateFood" + (p + 1), "move " + Mouths[p], "wait 1.2", "release");
 				Assert.False(Engine.FindAny("PlateFood" + (p + 1)).activeSelf);

@@ -46,6 +46,34 @@ public class PlaneControlTests : WorldTest
 	}
 
 	[Fact]
+	public void ATrainLeftRunningFinishesNothingInTheReopenedLevel()
+	{
+		Start("PlaneControl");
+		Run("click Level_1");
+		Draw("2,0", "2,4");
+		Run("wait 0.3", "key Escape", "wait 0.5", "click Level_1", "wait 6");
+		Assert.Equal(1, PlayerPrefs.GetInt("PlaneControlLevels"));
+		Draw("2,0", "2,4");
+		Run("wait 4");
+		Assert.Equal(2, PlayerPrefs.GetInt("PlaneControlLevels"));
+	}
+
+	[Fact]
+	public void TheLastLevelFinishedStillBringsInEveryTrain()
+	{
+		Start("PlaneControl", ("PlaneControlLevels", 20));
+		Run("click Level_20", "wait 0.1");
+		Draw("0,0", "1,0", "2,0", "3,0", "4,0", "4,1", "5,1", "5,2", "5,3", "5,4", "4,4", "4,5");
+		Draw("0,5", "1,5", "2,5", "2,4", "2,3", "3,3");
+		Draw("1,4", "1,3", "1,2", "2,2");
+		Draw("4,3", "4,2", "3,2", "3,1", "2,1", "1,1", "0,1", "0,2", "0,3", "0,4");
+		Draw("5,5", "6,5", "6,4", "6,3", "6,2", "6,1", "6,0", "5,0");
+		Run("wait 12");
+		Assert.Equal(21, PlayerPrefs.GetInt("PlaneControlLevels"));
+		Assert.Equal(5, Lines.FindAll(l => l == "particles particleCompletion0").Count);
+	}
+
+	[Fact]
 	public void FreeFlowPlaysLevelOneThenLevelTwo()
 	{
 		Start("FreeFlow");

@@ -5,8 +5,9 @@ using Xunit;
 /// <summary>The start program with the HomeScreen, PlaneSelection and LevelSelection scenes.</summary>
 public class StartTests : WorldTest
 {
+	/// <summary>A new install: the activity list creates LevelPlayed, and an activity loaded from it flies the picked plane.</summary>
 	[Fact]
-	public void PickingAPlaneShowsItOnceAndOpensTheActivities()
+	public void PickingAPlaneShowsItOnceAndAnActivityFliesIt()
 	{
 		Scenes.Start("PlaneSelection");
 		Run("click Plane3", "wait 0.1");
@@ -22,6 +23,9 @@ public class StartTests : WorldTest
 		Assert.Equal(2, PlaneSelectionScript.planeSelected);
 		Run("wait 0.2");
 		Assert.Equal(new[] { "scene LevelSelection" }, Lines);
+		Run("load PuzzleDrive");
+		Assert.Equal(1, PlayerPrefs.GetInt("LevelPlayed"));
+		for (int i = 0; i < 5; i++) Assert.Equal(i == 2, Engine.FindAny("AirPlane" + i).activeSelf);
 	}
 
 	[Fact]

@@ -82,7 +82,6 @@ public class ToolkitTests : WorldTest
 	public void ProgressIsOnlyRaisedWhenItWasEverSaved()
 	{
 		GameObject dressUp = new GameObject("DressUp");
-		dressUp.SetActive(false);
 		dressUp.AddComponent<DressUpScript>();
 
 		dressUp.SendMessage("LevelComplete");

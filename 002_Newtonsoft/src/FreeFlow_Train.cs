@@ -34,11 +34,14 @@ public class FreeFlow_Train : PRIDALINSingleton<FreeFlow_Train>
 		return null;
 	}
 
+	/// <summary>Stops the trains' runs and hides them all.</summary>
 	public void Reset()
 	{
+		StopAllCoroutines();
 		for (int i = 0; i < trainsData.Length; i++)
 		{
 			trainsData[i].Reset();
+			trainsData[i].m_isAnimating = false;
 		}
 	}
 

@@ -1,3 +1,4 @@
+using PRIDALIN;
 using UnityEngine;
 
 /// <summary>
@@ -6,4 +7,14 @@ using UnityEngine;
 public class LevelScreenScript : MonoBehaviour
 {
 	public static int ScrollId;
+
+	void Start()
+	{
+		// On a new install the key is created with 1, so the activities can raise it.
+		if (!PlayerPrefs.HasKey("LevelPlayed"))
+		{
+			PlayerPrefsX.SetInt("LevelPlayed", 1);
+			PlayerPrefsX.Save();
+		}
+	}
 }

@@ -1049,9 +1049,9 @@ public class LevelSelection : MonoBehaviour
                     PlayerPrefsX.SetInt("PlaneControlLevels", LevelsPlayed);
                     PlayerPrefsX.Save();
                 }
-                // Re-enables buttons 0 to LevelsPlayed - 1. This undoes the dimming that Start
+                // Re-enables buttons 0 to LevelsPlayed - 1, up to the twentieth. This undoes the dimming that Start
                 // applied, so a newly unlocked level can be clicked without reloading the scene.
-                for (int i = 0; i < LevelsPlayed; i++)
+                for (int i = 0; i < LevelsPlayed && i < 20; i++)
                 {
                     Levels[i].GetComponent<Collider>().enabled = true;
                     Levels[i].GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 1f);

@@ -131,10 +131,10 @@ namespace UnityEngine
 			return go;
 		}
 
-		/// <summary>Calls the method on every behaviour of the object; an error line when none has it.</summary>
+		/// <summary>Calls the method on every behaviour of an active object; an error line when none has it.</summary>
 		public void SendMessage(string methodName)
 		{
-			if (!Engine.Send(this, methodName))
+			if (activeInHierarchy && !Engine.Send(this, methodName))
 				Engine.Error("SendMessage " + methodName + " has no receiver! (" + name + ")");
 		}
 
@@ -308,6 +308,7 @@ namespace UnityEngine
 
 		public void StopCoroutine(IEnumerator routine) { Engine.coroutines.ForEach(c => { if (c.routine == routine) c.done = true; }); }
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
+		public void StopAllCoroutines() { Engine.coroutines.ForEach(c => { if (c.owner == this) c.done = true; }); }
 		public void StopCoroutine(string methodName)
 		{
 			Engine.coroutines.ForEach(c => { if (c.owner == this && c.methodName == methodName) c.done = true; });
