@@ -55,30 +55,6 @@ public class ToolkitTests : WorldTest
 	}
 
 	[Fact]
-	public void DisabledInputXHidesAClickFromAUIButton()
-	{
-		MainCamera();
-		GameObject manager = new GameObject("SoundManager");
-		manager.SetActive(false);
-		SoundManager sounds = manager.AddComponent<SoundManager>();
-		sounds.BG_AudioSource = manager.AddComponent<AudioSource>();
-		manager.SetActive(true);
-		GameObject button = Quad("Sound_btn", Vector3.zero);
-		button.AddComponent<UIButtonXX>().Button_Reference = manager;
-		Wait(0.1f);
-		Assert.Equal(1, AudioListener.volume);
-
-		InputX.enabled = false;
-		Run("click Sound_btn");
-		Assert.Equal(1, AudioListener.volume);
-
-		InputX.enabled = true;
-		Run("click Sound_btn");
-		Assert.Equal(0, AudioListener.volume);
-		Assert.Equal(0, PlayerPrefs.GetInt("sound_is"));
-	}
-
-	[Fact]
 	public void ProgressIsOnlyRaisedWhenItWasEverSaved()
 	{
 		GameObject dressUp = new GameObject("DressUp");

@@ -39,7 +39,7 @@ namespace UnityEngine
 					foreach (string line in lines) longest = Math.Max(longest, line.Length);
 					size = Vector3.Scale(size, new Vector3(0.1f * longest, 0.1f * lines.Length, 0));
 				}
-				return new Bounds(transform.position, new Vector3(Math.Abs(size.x), Math.Abs(size.y), Math.Abs(size.z)));
+				return new Bounds { size = new Vector3(Math.Abs(size.x), Math.Abs(size.y), Math.Abs(size.z)) };
 			}
 		}
 	}
@@ -50,10 +50,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>A box of the given size around the object's position, scaled by its transform.</summary>
-	public class BoxCollider : Collider
-	{
-		public Vector3 size = new Vector3(1, 1, 0);
-	}
+	/// <summary>A unit square in the object's plane.</summary>
+	public class BoxCollider : Collider { }
 
 	/// <summary>An orthographic camera looking along +z.</summary>
 	public class Camera : Behaviour
@@ -121,19 +119,16 @@ namespace UnityEngine
 		public int width, height;
 	}
 
-	/// <summary>A picture held as its pixels.</summary>
+	/// <summary>A picture; nothing reads its pixels back, so they are not kept.</summary>
 	public class Texture2D : Texture
 	{
-		Color[] m_pixels;
-
 		public Texture2D(int width, int height)
 		{
 			this.width = width;
 			this.height = height;
-			m_pixels = new Color[width * height];
 		}
 
-		public void SetPixels(Color[] colors) { m_pixels = (Color[])colors.Clone(); }
+		public void SetPixels(Color[] colors) { }
 		public void Apply() { }
 	}
 

@@ -31,19 +31,17 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object o)
 		{
-			GameObject go = o as GameObject ?? (o as Component).gameObject;
-			go.transform.root.gameObject.persistent = true;
+			((GameObject)o).transform.root.gameObject.persistent = true;
 		}
 
 		/// <summary>A copy of the object with its children, components and their field values.</summary>
 		public static Object Instantiate(Object original)
 		{
-			GameObject go = original as GameObject ?? ((Component)original).gameObject;
+			GameObject go = (GameObject)original;
 			GameObject copy = go.Clone(null);
 			copy.name = go.name + "(Clone)";
 			Engine.AwakenTree(copy);
-			if (original is GameObject) return copy;
-			return copy.components[go.components.IndexOf((Component)original)];
+			return copy;
 		}
 
 		/// <summary>The first active, live component of that type.</summary>
@@ -69,7 +67,6 @@ namespace UnityEngine
 		internal bool persistent;
 		bool m_active = true;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -286,33 +283,27 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 
 		/// <summary>Runs the routine to its first yield now, then on as its yields say.</summary>
-		public Coroutine StartCoroutine(IEnumerator routine) { return StartCoroutine(routine, null); }
-
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName).Invoke(this, null), methodName);
-		}
-
-		Coroutine StartCoroutine(IEnumerator routine, string methodName)
+		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (!gameObject.activeInHierarchy)
 			{
 				Engine.Error("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine { owner = this, routine = routine, methodName = methodName };
+			Coroutine c = new Coroutine { owner = this, routine = routine };
 			Engine.coroutines.Add(c);
 			Engine.Advance(c);
 			return c;
 		}
 
+		public Coroutine StartCoroutine(string methodName)
+		{
+			return StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName).Invoke(this, null));
+		}
+
 		public void StopCoroutine(IEnumerator routine) { Engine.coroutines.ForEach(c => { if (c.routine == routine) c.done = true; }); }
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
 		public void StopAllCoroutines() { Engine.coroutines.ForEach(c => { if (c.owner == this) c.done = true; }); }
-		public void StopCoroutine(string methodName)
-		{
-			Engine.coroutines.ForEach(c => { if (c.owner == this && c.methodName == methodName) c.done = true; });
-		}
 
 		/// <summary>Calls the method by name after the delay (at the earliest on the next frame).</summary>
 		public void Invoke(string methodName, float time)
@@ -335,7 +326,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal string methodName;
 		internal bool done, atEndOfFrame;
 		internal int frame;
 		internal float time;

@@ -14,7 +14,7 @@ namespace UnityEngine
 	{
 		internal static Vector3 position;
 		internal static bool held, down, up;
-		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get { return position; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
@@ -28,8 +28,7 @@ namespace UnityEngine
 			down = Engine.PointerHeld && !held;
 			up = !Engine.PointerHeld && held;
 			held = Engine.PointerHeld;
-			keysDown.Clear(); keysUp.Clear();
-			foreach (KeyCode k in Engine.KeysHeld) if (!keys.Contains(k)) keysDown.Add(k);
+			keysUp.Clear();
 			foreach (KeyCode k in keys) if (!Engine.KeysHeld.Contains(k)) keysUp.Add(k);
 			keys.Clear(); keys.UnionWith(Engine.KeysHeld);
 		}
@@ -51,7 +50,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		/// <summary>The nearest active, enabled box collider in front of the ray's origin whose box the ray meets.</summary>
+		/// <summary>The nearest active, enabled box collider in front of the ray's origin whose unit square the ray meets.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit)
 		{
 			hit = new RaycastHit();
@@ -66,7 +65,7 @@ namespace UnityEngine
 				float distance = (t.position.z - ray.origin.z) / ray.direction.z;
 				if (distance < 0 || found && distance > hit.distance) continue;
 				Vector3 local = t.InverseTransformPoint(ray.GetPoint(distance));
-				if (Math.Abs(local.x) > box.size.x / 2 || Math.Abs(local.y) > box.size.y / 2) continue;
+				if (Math.Abs(local.x) > 0.5f || Math.Abs(local.y) > 0.5f) continue;
 				hit.collider = box;
 				hit.distance = distance;
 				found = true;

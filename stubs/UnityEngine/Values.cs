@@ -84,10 +84,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Only held as an inspector value by the game.</summary>
-	public struct Quaternion
-	{
-		public float x, y, z, w;
-	}
+	public struct Quaternion { }
 
 	public struct Color
 	{
@@ -129,9 +126,7 @@ namespace UnityEngine
 
 	public struct Bounds
 	{
-		public Vector3 center, size;
-
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		public Vector3 size;
 	}
 
 	public static class Mathf

@@ -59,12 +59,7 @@ namespace PRIDALIN
 
 		void Update()
 		{
-			if (m_config == null)
-			{
-				m_config = PRIDALINDrag2DConfig.GetDefaultConfig();
-			}
-			Camera cam = m_config.camera != null ? m_config.camera : Camera.main;
-			Ray ray = cam.ScreenPointToRay(InputX.mousePosition);
+			Ray ray = m_config.camera.ScreenPointToRay(InputX.mousePosition);
 			if (m_dragged == null)
 			{
 				RaycastHit hit;
