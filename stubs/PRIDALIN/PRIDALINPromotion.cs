@@ -13,8 +13,6 @@ namespace PRIDALIN.Promotion
 
 		public Action onLoadedMoreButtonTextures;
 
-		Renderer m_moreBtnRenderer;
-		Texture m_moreBtnTexture = null; // no server here, so never loaded
 		bool m_inputDisabled = true;
 
 		void Awake()
@@ -29,9 +27,10 @@ namespace PRIDALIN.Promotion
 
 		public bool IsPromotionalInputDisabled { get { return m_inputDisabled; } }
 
-		public void SetMoreBtnRenderer(Renderer moreBtnRenderer) { m_moreBtnRenderer = moreBtnRenderer; }
+		/// <summary>No texture ever loads here for the renderer to show.</summary>
+		public void SetMoreBtnRenderer(Renderer moreBtnRenderer) { }
 
-		public bool CanShowMoreBtn() { return m_moreBtnRenderer != null && m_moreBtnTexture != null; }
+		public bool CanShowMoreBtn() { return false; }
 
 		public void EnablePromotionalInteraction(Camera alertCamera) { m_inputDisabled = false; }
 

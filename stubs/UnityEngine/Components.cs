@@ -49,8 +49,7 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
-	/// <summary>A box of the given size around the object's position, scaled by its transform.</summary>
-	/// <summary>A unit square in the object's plane.</summary>
+	/// <summary>A unit square in the object's plane, scaled by its transform.</summary>
 	public class BoxCollider : Collider { }
 
 	/// <summary>An orthographic camera looking along +z.</summary>

@@ -294,7 +294,7 @@ namespace UnityEngine
 			{
 				Behaviour b = c as Behaviour;
 				if (b != null && !b.destroyed && b.awoken && b.enabled) Call(b, "OnDisable");
-				if (b is MonoBehaviour) coroutines.ForEach(co => { if (co.owner == b) co.done = true; });
+				if (b is MonoBehaviour) ((MonoBehaviour)b).StopAllCoroutines();
 			}
 		}
 

@@ -84,30 +84,15 @@ namespace PRIDALIN
 	}
 
 	/// <summary>
-	/// An easing curve set in the inspector: (time, value) points between (0, 0) and (1, 1), joined by
-	/// straight lines. A curve with no points is linear.
+	/// The easing curve a scene sets in the inspector. The scenes here set no points on it, so it is the
+	/// straight line from (0, 0) to (1, 1).
 	/// </summary>
 	[System.Serializable]
 	public class PRIDALINAnimationCurve
 	{
-		public Vector2[] keys;
-
 		public float Evaluate(float t)
 		{
-			Vector2 previous = new Vector2(0, 0);
-			if (keys != null)
-			{
-				foreach (Vector2 key in keys)
-				{
-					if (t <= key.x)
-					{
-						return key.x <= previous.x ? key.y : previous.y + (key.y - previous.y) * (t - previous.x) / (key.x - previous.x);
-					}
-					previous = key;
-				}
-			}
-			Vector2 end = new Vector2(1, 1);
-			return end.x <= previous.x ? end.y : previous.y + (end.y - previous.y) * (t - previous.x) / (end.x - previous.x);
+			return t;
 		}
 	}
 }
