@@ -45,7 +45,7 @@ public static class Commands
 
 	static void Press(string name)
 	{
-		Engine.PointerPosition = Camera.main.WorldToScreenPoint(Find(name).transform.position);
+		Engine.PointerPosition = Camera.main.WorldToScreenPoint(Target(name));
 		Engine.PointerHeld = true;
 		Engine.Step();
 	}

@@ -28,6 +28,10 @@ public class BodyShopTests : WorldTest
 		Run("click _Button_SubMenu5", "wait 1.1", "click _Button_SubMenu1", "wait 1.1");
 		Assert.Equal("WheelTexture0", Texture("A_Wheel"));
 		Assert.Single(Lines.FindAll(l => l == "particles particleCompletion1"));
+
+		Run("click _Button_SubMenu3", "wait 0.3", "click _Button_Eyes", "wait 1.9", "click _Button_SubMenu2", "wait 1.1");
+		Assert.DoesNotContain(Lines, l => l.StartsWith("error:"));
+		Assert.Equal("EyesTexture1", Texture("A_Eyes"));
 		Run("key Escape");
 		Assert.Equal("LevelSelection", Engine.CurrentScene);
 		Assert.Equal(1, LevelScreenScript.ScrollId);

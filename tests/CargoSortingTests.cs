@@ -26,6 +26,7 @@ public class CargoSortingTests : WorldTest
 			Assert.Equal(6, Cargo.tickCount);
 			Run("wait 8");
 		}
+		Assert.Equal(2, Lines.FindAll(l => l == "sound Extra_AudioSource planeGoingSound").Count);
 		Assert.Equal(after, PlayerPrefs.GetInt("LevelPlayed"));
 		Run("wait 3");
 		Assert.Equal("LevelSelection", Engine.CurrentScene);

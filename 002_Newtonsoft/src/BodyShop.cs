@@ -161,7 +161,7 @@ public class BodyShop : MonoBehaviour
 	void Update ()
 	{
 		// Escape acts like the level button and goes back to level selection.
-		if(InputX.GetKey(KeyCode.Escape)){
+		if(InputX.GetKeyUp(KeyCode.Escape)){
 			Action_LevelBtn();
 		}
 	}
@@ -236,7 +236,10 @@ public class BodyShop : MonoBehaviour
 		}
 
 		// Runs one second after a design button. SubButtonIndex counts from 1, so design 3 gives
-		// SubButtonIndex 3 and texture index 2.
+		// SubButtonIndex 3 and texture index 2. A part button pressed in between sets it back to
+		// 0, and then no design is applied.
+		if (SubButtonIndex == 0)
+			return;
 		if (MainIndex == 1) {
 			particlePlay (0, A_Eyes.transform.position + new Vector3 (0, 0, -1));
 			A_Eyes.gameObject.GetComponent<Renderer> ().material.mainTexture = EyesTexture [SubButtonIndex - 1];

@@ -326,8 +326,9 @@ public class CargoSortingScript : MonoBehaviour {
 
    
         // Exact vector equality. This only becomes true if the animation ends precisely on
-        // planeStopPos.
-        if( plane1.transform.position==planeStopPos &&   plane2.transform.position==planeStopPos && !doAnimateCall)
+        // planeStopPos. While resetFlag is set the planes are still leaving, so this waits for
+        // ResetAll.
+        if( plane1.transform.position==planeStopPos &&   plane2.transform.position==planeStopPos && !doAnimateCall && !resetFlag)
         {
             doAnimateCall = true;
         }
