@@ -47,7 +47,7 @@ public class FreeFlow_GridGenerator : PRIDALINSingleton<FreeFlow_GridGenerator>{
 
 	/// <summary>
 	/// Cell index is floor of the position relative to the first cell's lower-left corner, in cell
-	/// units; a negative fraction truncates toward 0, so -0.4 maps to column 0.
+	/// units, so -0.4 maps to column -1, which holds no cell.
 	/// </summary>
 	public FreeFlow_GridValue GetGridIndex(Vector3 mousePosition) {
 		Ray ray = fromCamera.ScreenPointToRay(mousePosition);
@@ -56,8 +56,8 @@ public class FreeFlow_GridGenerator : PRIDALINSingleton<FreeFlow_GridGenerator>{
 		Vector3 target = ray.GetPoint(1000);
 		Vector3 localPosition = m_firstCellLeftLowerConter.InverseTransformPoint(target);
 		FreeFlow_GridValue gridValue = new FreeFlow_GridValue();
-		gridValue.x = (int)(localPosition.x);
-		gridValue.y = (int)(localPosition.y);
+		gridValue.x = Mathf.FloorToInt(localPosition.x);
+		gridValue.y = Mathf.FloorToInt(localPosition.y);
 		return gridValue;
 	}
 

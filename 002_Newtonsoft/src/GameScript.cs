@@ -216,8 +216,8 @@ public class GameScript : MonoBehaviour
     void CommonMethodForButtonClick()
     {
         // A match only counts within 9.9 units of the next box, so the player cannot fill boxes
-        // far ahead.
-        if(MyClickedNumber == BoxGetNumber[HaveTocheckNumber] && Distance < 9.9f)
+        // far ahead, and only while one of the ten boxes is left.
+        if(HaveTocheckNumber<10 && MyClickedNumber == BoxGetNumber[HaveTocheckNumber] && Distance < 9.9f)
         {
             PuzzleDriveScript.Instance.particlePlay(0, AllRoadBoxArray[HaveTocheckNumber].transform.position + new Vector3(0, 0, -1));
             SoundManager._Instance.PlayExtraSounds(SoundManager._Instance.appreciationSounds[Random.Range(0, 17)]);
@@ -244,8 +244,8 @@ public class GameScript : MonoBehaviour
             }
         }
 
-        // Only child 0 is reached here, while StartMethod spins children 1 and 2.
-        for(int i=0; i<1; i++)
+        // Stops children 1 and 2, which StartMethod spins.
+        for(int i=1; i<3; i++)
             AirPlane.GetChild(i).GetComponent<Renderer>().material.SetFloat("_RotationSpeed",0);
         SoundManager._Instance.PlayExtraSounds(SoundManager._Instance.appreciationSounds[Random.Range(0, 17)]);
         PuzzleDriveScript.Instance.particlePlay(1, TargetOfPlane.position + new Vector3(0, 0, -8));

@@ -439,28 +439,29 @@ public class _PlaneSimulatorHandlerScript : MonoBehaviour {
 				}
 			}
 			// While task 5 is done and task 6 is not, the upper switch stays clickable. Its hint
-			// stays on until UperButtonclickFlag is raised.
+			// stays on until UperButtonclickFlag is raised and, once the panel opened, stays off.
 			if (TaskCompletedFlag5 && !TaskCompletedFlag6) {
 				if(!ButtonUperSwitch.GetComponent<Collider>().enabled)
 					ButtonUperSwitch.GetComponent<Collider>().enabled = true;
 				if (IndicationMapClick.activeSelf) {
 					IndicationMapClick.SetActive(false);
 				}
-				if (!UperButtonClick.UperButtonclickFlag) {
+				if (!UperButtonClick.UperButtonclickFlag && count == 0) {
 					if (!IndicationUperSwitches.activeSelf) {
 						IndicationUperSwitches.SetActive(true);
 					}
 				}
 			}
 			// Task 6 hands input from the upper switch to the engine switch. The vocal plays only
-			// when the hint is first turned on, not every frame.
+			// when the hint is first turned on, not every frame, and not once the switch panel is
+			// open.
 			if (TaskCompletedFlag6 && !TaskCompletedFlag7) {
 				ButtonUperSwitch.GetComponent<Collider>().enabled = false;
 				ButtonEngineSwitch.GetComponent<Collider>().enabled = true;
 				if (IndicationUperSwitches.activeSelf) {
 					IndicationUperSwitches.SetActive(false);
 				}
-				if (!PlaneSwitches.PlaneSwitchFlag) {
+				if (!PlaneSwitches.PlaneSwitchFlag && !PlaneSwitchesPanel.activeSelf) {
 					if (!IndicationEngineSwitches.activeSelf) {
 						IndicationEngineSwitches.SetActive(true);
 						SoundManager._Instance.PlayVocalForceWithForce(tapOnSwitchBoard);

@@ -135,6 +135,7 @@ namespace UnityEngine
 		public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 		public static float Max(float a, float b) { return Math.Max(a, b); }
+		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 	}
 
 	public static class Random

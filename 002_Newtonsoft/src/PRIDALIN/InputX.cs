@@ -15,11 +15,6 @@ namespace PRIDALIN
 			get { return Input.mousePosition; }
 		}
 
-		public static bool GetKey(KeyCode key)
-		{
-			return enabled && Input.GetKey(key);
-		}
-
 		public static bool GetKeyUp(KeyCode key)
 		{
 			return enabled && Input.GetKeyUp(key);
