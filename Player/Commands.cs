@@ -43,9 +43,9 @@ public static class Commands
 		for (int i = 0; i < Math.Round(seconds / Engine.FrameTime); i++) Engine.Step();
 	}
 
-	static void Press(string name)
+	static void Press(string target)
 	{
-		Engine.PointerPosition = Camera.main.WorldToScreenPoint(Target(name));
+		Engine.PointerPosition = Camera.main.WorldToScreenPoint(Target(target));
 		Engine.PointerHeld = true;
 		Engine.Step();
 	}
