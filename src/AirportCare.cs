@@ -50,7 +50,7 @@ public class AirportCare : MonoBehaviour
 	public Material SoundOffMat;
 	public Transform sound;
 	public GameObject closeBtnTicket;
-	int x;
+	int levelPlayed;
 	public Quaternion baseRotation;
 	void Start () {
 		PRIDALINDrag2DConfig config = PRIDALINDrag2DConfig.GetDefaultConfig();
@@ -475,7 +475,7 @@ public class AirportCare : MonoBehaviour
 		Invoke("GoToLevelSelection",4);
 		// LevelPlayed is raised to 6 only when it is lower, so finishing never lowers a player's
 		// saved progress. If the key is missing, nothing is written.
-		if(PRIDALIN.PlayerPrefsX.GetInt("LevelPlayed",out x) && x < 6)
+		if(PRIDALIN.PlayerPrefsX.GetInt("LevelPlayed",out levelPlayed) && levelPlayed < 6)
 		{
 			PRIDALIN.PlayerPrefsX.SetInt("LevelPlayed",6);
 			LevelScreenScript.ScrollId = 6;
@@ -898,9 +898,9 @@ public class AirportCare : MonoBehaviour
 	/// </summary>
 	void Action_LevelBtn()
 	{
-		if(PRIDALIN.PlayerPrefsX.GetInt("LevelPlayed",out x))
+		if(PRIDALIN.PlayerPrefsX.GetInt("LevelPlayed",out levelPlayed))
 		   {
-			if(x<6)	 
+			if(levelPlayed<6)	 
 				   {
 					   LevelScreenScript.ScrollId = 6;
 				   }

@@ -39,7 +39,7 @@ public class BodyShop : MonoBehaviour
 	public GameObject[]	SubMenu;
 
 	public GameObject PlaneWithCenterDoor;   // Using  animations on it
-	int x;
+	int levelPlayed;
 	// some variables for animations
 	public float timer ;
 	// variables for Animations
@@ -225,8 +225,8 @@ public class BodyShop : MonoBehaviour
 
 			// Progress only ever rises to 2, and only when the key can be read. A stored value of
 			// 2 or more stays as it is.
-			if (PlayerPrefsX.GetInt ("LevelPlayed", out x)) {
-				if (x < 2) {
+			if (PlayerPrefsX.GetInt ("LevelPlayed", out levelPlayed)) {
+				if (levelPlayed < 2) {
 					PlayerPrefsX.SetInt ("LevelPlayed", 2);
 					LevelScreenScript.ScrollId = 2;
 
@@ -860,8 +860,8 @@ public class BodyShop : MonoBehaviour
 	{
 		// Level selection opens scrolled to 2 until progress reaches 2, and to 1 after that. If
 		// the key can't be read, ScrollId is left unchanged.
-		if(PlayerPrefsX.GetInt("LevelPlayed",out x)){
-			if(x < 2)
+		if(PlayerPrefsX.GetInt("LevelPlayed",out levelPlayed)){
+			if(levelPlayed < 2)
 			{
 				LevelScreenScript.ScrollId = 2;
 			}else{

@@ -432,7 +432,7 @@ public class CargoSortingScript : MonoBehaviour {
 				RepeatCount += 1;
 				// Progress is written only when a stored value is read back and it is below 3. A
 				// higher stored value is never lowered.
-				if (PRIDALIN.PlayerPrefsX.GetInt ("LevelPlayed", out x) && x < 3) {
+				if (PRIDALIN.PlayerPrefsX.GetInt ("LevelPlayed", out levelPlayed) && levelPlayed < 3) {
 					PRIDALIN.PlayerPrefsX.SetInt ("LevelPlayed", 3);
 					LevelScreenScript.ScrollId = 3;
 					PRIDALIN.PlayerPrefsX.Save ();
@@ -750,18 +750,18 @@ public class CargoSortingScript : MonoBehaviour {
 	/// <summary>
 	/// Shared out-target for both PlayerPrefsX.GetInt reads.
 	/// </summary>
-	int x;
+	int levelPlayed;
     
 	private void Action_LevelBtn()
 	{
 
 
 
-		if (PRIDALIN.PlayerPrefsX.GetInt("LevelPlayed", out x)) 
+		if (PRIDALIN.PlayerPrefsX.GetInt("LevelPlayed", out levelPlayed)) 
 		{
 		
 			// Below 3 the level screen opens scrolled to 3, otherwise to 2.
-			if (x < 3) 
+			if (levelPlayed < 3) 
 			{
 			
 				LevelScreenScript.ScrollId = 3;

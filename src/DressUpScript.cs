@@ -534,8 +534,8 @@ public class DressUpScript : MonoBehaviour {
 
 		// The scroll target is set only when "LevelPlayed" exists. It is 11 while saved progress
 		// is below 11, otherwise 10.
-		if (PRIDALIN.PlayerPrefsX.GetInt ("LevelPlayed", out x)) {
-			if (x < 11) {
+		if (PRIDALIN.PlayerPrefsX.GetInt ("LevelPlayed", out levelPlayed)) {
+			if (levelPlayed < 11) {
 				LevelScreenScript.ScrollId = 11;
 			}else{
 				LevelScreenScript.ScrollId = 10;
@@ -572,15 +572,15 @@ public class DressUpScript : MonoBehaviour {
 	/// <summary>
 	/// Shared by Action_LevelBtn and LevelComplete as the out target for the saved level.
 	/// </summary>
-	int x;
+	int levelPlayed;
 	/// <summary>
 	/// Only ever raises saved progress to 11 and never lowers it. It does nothing when the key is
 	/// absent, and it saves only when a change was made, so repeated calls are harmless.
 	/// </summary>
 	void LevelComplete(){
-		if (PRIDALIN.PlayerPrefsX.GetInt ("LevelPlayed", out x)) {
+		if (PRIDALIN.PlayerPrefsX.GetInt ("LevelPlayed", out levelPlayed)) {
 
-			if (x < 11) {
+			if (levelPlayed < 11) {
 				PRIDALIN.PlayerPrefsX.SetInt ("LevelPlayed", 11);
 
                 LevelScreenScript.ScrollId = 11;

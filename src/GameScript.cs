@@ -32,7 +32,7 @@ public class GameScript : MonoBehaviour
     public AudioClip youDashed;
     public AudioClip go321;
     public AudioClip planeContinousSound, planeCrash, planeIsReadyToTakeOff, indicationSound;
-    int x;
+    int levelPlayed;
 
     public GameObject ProgressBar;
     public Transform MainProgressBar;
@@ -234,9 +234,9 @@ public class GameScript : MonoBehaviour
     void LevelCompletedSucessFully()
     {
         // Only raises the saved unlock to 7; a player already further on keeps the higher value.
-        if (PlayerPrefsX.GetInt("LevelPlayed", out x))
+        if (PlayerPrefsX.GetInt("LevelPlayed", out levelPlayed))
         {
-            if(x<7)
+            if(levelPlayed<7)
             {
                 PlayerPrefsX.SetInt("LevelPlayed", 7);
                 LevelScreenScript.ScrollId = 7;

@@ -75,7 +75,7 @@ public class MechanicScript : MonoBehaviour {
 	public Material SoundOnMat, SoundOffMat;
 	public Transform sound;
 
-	int x = 0;
+	int levelPlayed = 0;
 	public AudioClip airPump;
 	public AudioClip cleaningBrush, cloth, putInPlaneTap, repairingWindowOpen, spray, stickerPaperRemover;
 	public AudioClip planeIsDirty, needToFillAir, repairCarefully, wipeAllDirt, manyScratches, decoratePlaneWithStickers, letsrRemoveThem, replaceParts;
@@ -768,8 +768,8 @@ public class MechanicScript : MonoBehaviour {
 	{
 		// The scroll target depends on stored progress. It is 5 below 5 levels played and 4
 		// otherwise, and it stays unchanged if the key cannot be read.
-		if (PlayerPrefsX.GetInt ("LevelPlayed", out x)) {
-			if (x < 5) {
+		if (PlayerPrefsX.GetInt ("LevelPlayed", out levelPlayed)) {
+			if (levelPlayed < 5) {
 				LevelScreenScript.ScrollId = 5;
 			} else {
 				LevelScreenScript.ScrollId = 4;
@@ -868,8 +868,8 @@ public class MechanicScript : MonoBehaviour {
 			Invoke ("GoToLevelSelection", 3f);
 			// Stored progress is only raised, never lowered. A saved LevelPlayed of 5 or more is
 			// left as it is, and nothing is written if the key cannot be read.
-			if (PlayerPrefsX.GetInt ("LevelPlayed", out x)) {
-				if (x < 5) {
+			if (PlayerPrefsX.GetInt ("LevelPlayed", out levelPlayed)) {
+				if (levelPlayed < 5) {
 					PlayerPrefsX.SetInt ("LevelPlayed", 5);
 					LevelScreenScript.ScrollId = 5;
 					PlayerPrefsX.Save ();

@@ -38,7 +38,7 @@ public class OpenDoor : MonoBehaviour
 	
 	
 	public GameObject dooropen;
-	int x;
+	int levelPlayed;
 	public AudioClip DoorOpen_sound;
 	public AudioClip ParachuteOpen_sound;
 	public AudioClip Fire_sound;
@@ -177,9 +177,9 @@ public class OpenDoor : MonoBehaviour
 		SoundManager._Instance.PlayVocalForceWithoutForce(urSavedNow_vocal[Random.Range(0,3)]);
 		// Progress is raised to 11 only when a saved value exists and is lower; with no saved key
 		// nothing is written.
-		if(PlayerPrefsX.GetInt("LevelPlayed",out x))
+		if(PlayerPrefsX.GetInt("LevelPlayed",out levelPlayed))
 		{
-			if(x < 11)
+			if(levelPlayed < 11)
 			{
 				PlayerPrefsX.SetInt("LevelPlayed",11);
 				LevelScreenScript.ScrollId = 11;
@@ -259,9 +259,9 @@ public class OpenDoor : MonoBehaviour
 	void Action_LevelBtn()
 	{
 		// Both branches set the same value, so ScrollId becomes 11 whenever a saved value exists.
-		if(PlayerPrefsX.GetInt("LevelPlayed",out x))
+		if(PlayerPrefsX.GetInt("LevelPlayed",out levelPlayed))
 		{
-			if(x < 11)
+			if(levelPlayed < 11)
 			{
 				LevelScreenScript.ScrollId = 11;
 			}

@@ -16,7 +16,7 @@ public class PuzzleDriveScript : MonoBehaviour
 	/// <summary>
 	/// Only written by the out parameter of PlayerPrefsX.GetInt.
 	/// </summary>
-	private int x;
+	private int levelPlayed;
 	/// <summary>
 	/// True means the next press moves the panels to y 4.11; false means it moves them back to 6.
 	/// </summary>
@@ -88,10 +88,10 @@ public class PuzzleDriveScript : MonoBehaviour
 
 		// ScrollId only changes when a LevelPlayed value exists: a value below 7 sets it to 7,
 		// otherwise to 6.
-		if(PlayerPrefsX.GetInt("LevelPlayed",out x))
+		if(PlayerPrefsX.GetInt("LevelPlayed",out levelPlayed))
 			{
 				
-				if (x < 7) 
+				if (levelPlayed < 7) 
 					{
 						LevelScreenScript.ScrollId =7;
 					} 

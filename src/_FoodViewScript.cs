@@ -95,7 +95,7 @@ public class _FoodViewScript : MonoBehaviour
 	public Transform sound;
 	
 	public ParticleSystem[] EatingPartical;	
-	private int x;
+	private int levelPlayed;
 	
 	void Start ()
 	{
@@ -360,8 +360,8 @@ public class _FoodViewScript : MonoBehaviour
 				
 				// Progress is only raised, never lowered. The key must already exist and hold a
 				// value below 10 to be set to 10.
-				if(PlayerPrefsX.GetInt("LevelPlayed",out x))
-				if(x<10)
+				if(PlayerPrefsX.GetInt("LevelPlayed",out levelPlayed))
+				if(levelPlayed<10)
 				{
 					PlayerPrefsX.SetInt("LevelPlayed",10);
 					LevelScreenScript.ScrollId=10;
@@ -892,9 +892,9 @@ public class _FoodViewScript : MonoBehaviour
 	{
 		// ScrollId becomes 10 while stored progress is below 10 and 9 otherwise. If the key is
 		// absent, it is left as it was.
-		if(PlayerPrefsX.GetInt("LevelPlayed",out x))
+		if(PlayerPrefsX.GetInt("LevelPlayed",out levelPlayed))
 		{
-			if(x<10)
+			if(levelPlayed<10)
 			{
 				LevelScreenScript.ScrollId=10;	
 			}

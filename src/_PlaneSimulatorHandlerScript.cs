@@ -97,7 +97,7 @@ public class _PlaneSimulatorHandlerScript : MonoBehaviour {
 	#endregion
 	#region Game Variables
 	private Vector3 startPos;
-	private int x;
+	private int levelPlayed;
 	[Header("#########Body colors ")]
 	[Space(10)]
 	public GameObject[] bodyColorChangeButtons;
@@ -528,9 +528,9 @@ public class _PlaneSimulatorHandlerScript : MonoBehaviour {
 
 				// LevelPlayed is only raised to 9, never lowered, and only when GetInt returns
 				// true.
-				if (PlayerPrefsX.GetInt("LevelPlayed", out x))
+				if (PlayerPrefsX.GetInt("LevelPlayed", out levelPlayed))
 				{
-					if (x < 9)
+					if (levelPlayed < 9)
 					{
 						PlayerPrefsX.SetInt("LevelPlayed", 9);
 						LevelScreenScript.ScrollId = 9;
@@ -1074,9 +1074,9 @@ public class _PlaneSimulatorHandlerScript : MonoBehaviour {
 	{
 		// ScrollId is set only when GetInt returns true; otherwise it keeps whatever value it
 		// already held.
-		if (PlayerPrefsX.GetInt("LevelPlayed", out x))
+		if (PlayerPrefsX.GetInt("LevelPlayed", out levelPlayed))
 		{
-			if (x < 9)
+			if (levelPlayed < 9)
 			{
 				LevelScreenScript.ScrollId = 9;
 			}
