@@ -17,7 +17,6 @@ public class FreeFlow_Controller : PRIDALINSingleton<FreeFlow_Controller>
 
 	public void OnTrainDragEnded(FreeFlow_TrainData trainData) {
 		m_isDragginTrain = false;
-		int pathLength = 0;
 		FreeFlow_Grid grid = trainData.grid;
 		// Walks the Next chain to its end; the chain must terminate or this never returns.
 		do {

@@ -18,7 +18,7 @@ public class FreeFlow_GridGenerator : PRIDALINSingleton<FreeFlow_GridGenerator>{
 	GameObject baseGrid;
 	Transform m_centerParent;
 
-	Transform m_firstCellLeftLowerConter;
+	Transform m_firstCellLeftLowerCorner;
 	
 	FreeFlow_GridValue m_noOfGrids;
 	float m_SizeOfCell;
@@ -54,7 +54,7 @@ public class FreeFlow_GridGenerator : PRIDALINSingleton<FreeFlow_GridGenerator>{
 		// The local x and y do not depend on the distance along the ray for an orthographic
 		// camera.
 		Vector3 target = ray.GetPoint(1000);
-		Vector3 localPosition = m_firstCellLeftLowerConter.InverseTransformPoint(target);
+		Vector3 localPosition = m_firstCellLeftLowerCorner.InverseTransformPoint(target);
 		FreeFlow_GridValue gridValue = new FreeFlow_GridValue();
 		gridValue.x = Mathf.FloorToInt(localPosition.x);
 		gridValue.y = Mathf.FloorToInt(localPosition.y);
@@ -91,25 +91,25 @@ public class FreeFlow_GridGenerator : PRIDALINSingleton<FreeFlow_GridGenerator>{
 		
 		for(int i = 0; i < cellsX; i++) {
 			for(int j = 0; j < cellsY; j++) {
-				GameObject cellX = (GameObject)GameObject.Instantiate(baseGrid);
-				cellX.transform.parent = _parent;
+				GameObject cell = (GameObject)GameObject.Instantiate(baseGrid);
+				cell.transform.parent = _parent;
 				// The marker at (-0.5,-0.5) local is the lower-left corner of cell (0,0), the
 				// origin used by GetGridIndex.
 				if(i == 0 && j == 0) {
-					GameObject conterObj = new GameObject("m_firstCellLeftLowerConter");
-					conterObj.transform.parent = cellX.transform;
-					conterObj.transform.localPosition = new Vector3 (-0.5f,-0.5f,0);
-					m_firstCellLeftLowerConter = conterObj.transform;
+					GameObject cornerObj = new GameObject("m_firstCellLeftLowerCorner");
+					cornerObj.transform.parent = cell.transform;
+					cornerObj.transform.localPosition = new Vector3 (-0.5f,-0.5f,0);
+					m_firstCellLeftLowerCorner = cornerObj.transform;
 				}
-				cellX.name = "Grid (" + i + "," + j + ")";
+				cell.name = "Grid (" + i + "," + j + ")";
 				// Cells sit size apart, e.g. size 1.5 puts cell (2,1) at (3, 1.5).
-				cellX.transform.localPosition = new Vector3(i, j, 0) * size;
-				cellX.transform.localScale = Vector3.one * size;
+				cell.transform.localPosition = new Vector3(i, j, 0) * size;
+				cell.transform.localScale = Vector3.one * size;
 				
 				FreeFlow_Grid gridCell = new FreeFlow_Grid(i,j);
-				gridCell.GridCell = cellX;
+				gridCell.GridCell = cell;
 				PRIDALINSingleton<FreeFlow_GridManager>.Instance.Add(gridCell);
-				cellX.SetActive(true);
+				cell.SetActive(true);
 			}
 		}
 		

@@ -33,16 +33,16 @@ public class FreeFlow_LevelDesign : PRIDALINSingleton<FreeFlow_LevelDesign> {
 	/// </summary>
 	System.Collections.IEnumerator CheckLevelComplete() {
 		while(true) {
-			int m_totalTrains = m_trainsDataInSessions.Count;
-			int m_totalConnected = 0;
+			int trainCount = m_trainsDataInSessions.Count;
+			int connectedCount = 0;
 
-			for (int i = 0; i < m_totalTrains; i++) {
+			for (int i = 0; i < trainCount; i++) {
 				if(m_trainsDataInSessions[i].IsPathConnected()) {
-					m_totalConnected++;
+					connectedCount++;
 				}
 			}
 
-			if(m_totalConnected == m_totalTrains) {
+			if(connectedCount == trainCount) {
 				//level finished
 				if(onConnectedAllPaths == null) {
 					Debug.LogError("No Listener Added to FreeFlow_LevelDesign.onConnectedAllPaths");
@@ -127,56 +127,54 @@ public class FreeFlow_LevelDesign : PRIDALINSingleton<FreeFlow_LevelDesign> {
 			return;
 		}
 		GameObject obstacle = data.GetObstacle();
-		Vector3 TempPos = Vector3.zero;
-		float iLength = values.Length;
+		Vector3 center = Vector3.zero;
 
-		List<int> Row = new List<int>();
-		List<int> Col = new List<int>();
+		List<int> columns = new List<int>();
+		List<int> rows = new List<int>();
 
-		int TempX = 0;
-		int TempY = 0;
+		int columnCount = 0;
+		int rowCount = 0;
 		for(int i = 0; i < values.Length; i++) {
 			FreeFlow_Grid grid = PRIDALINSingleton<FreeFlow_GridManager>.Instance.Find(values[i].x, values[i].y);
 			grid.SetReserved();
 			grid.DisableRenderer();
-			if (!Row.Contains (grid.X)) {
-				Row.Add(grid.X);
-				TempX++;
+			if (!columns.Contains (grid.X)) {
+				columns.Add(grid.X);
+				columnCount++;
 			}
 			
-			if (!Col.Contains (grid.Y)) {
-				Col.Add(grid.Y);
-				TempY++;
+			if (!rows.Contains (grid.Y)) {
+				rows.Add(grid.Y);
+				rowCount++;
 			}
-			TempPos += grid.GridTransform.position;
+			center += grid.GridTransform.position;
 		}
 		// Center is the mean of the cell positions, e.g. cells at x 0 and 2 give 1.
-		TempPos /= iLength;
+		center /= values.Length;
 		
 		obstacle.transform.PixelPerfectQuad (1);
-		obstacle.transform.position = TempPos - Vector3.forward ;
+		obstacle.transform.position = center - Vector3.forward ;
 
-		Vector3 CurrentObstacleLocalScale = obstacle.transform.localScale;
-		Vector3 CurrentObstacleLocalScale2 = Vector3.zero;
-		CurrentObstacleLocalScale2 = new Vector3(TempX, TempY, 1);
+		Vector3 baseScale = obstacle.transform.localScale;
+		Vector3 scale = new Vector3(columnCount, rowCount, 1);
 
 		// The longer axis keeps its cell count, and the shorter one is scaled from the quad's
 		// aspect: 1 column by 3 rows gives x = base.x/3*3.
-		if(TempX < TempY){
-			CurrentObstacleLocalScale2.x = ((CurrentObstacleLocalScale.x/CurrentObstacleLocalScale2.y) * TempY);
+		if(columnCount < rowCount){
+			scale.x = ((baseScale.x/scale.y) * rowCount);
 		} else {
-			CurrentObstacleLocalScale2.y = ((CurrentObstacleLocalScale.y/CurrentObstacleLocalScale2.x) * TempX);
+			scale.y = ((baseScale.y/scale.x) * columnCount);
 		}
 
-		CurrentObstacleLocalScale2 *= PRIDALINSingleton<FreeFlow_GridGenerator>.Instance.sizeOfCell;
+		scale *= PRIDALINSingleton<FreeFlow_GridGenerator>.Instance.sizeOfCell;
 
 
-        obstacle.transform.localScale = CurrentObstacleLocalScale2;
+        obstacle.transform.localScale = scale;
 
-		Row.Clear ();
-		Col.Clear ();
-		Row = null;
-		Col = null;
+		columns.Clear ();
+		rows.Clear ();
+		columns = null;
+		rows = null;
 
         System.GC.Collect ();
 

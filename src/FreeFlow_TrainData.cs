@@ -340,18 +340,17 @@ public class FreeFlow_TrainData
 	public
 	float GetNextZAngle(FreeFlow_Grid thegrid)
 	{
-		FreeFlow_Grid temp = thegrid;
-		if (temp.Next != null)
+		if (thegrid.Next != null)
 		{
 			// Cells are assumed adjacent, so only one axis changes; lower Y maps to 0 degrees,
 			// higher Y to 180.
-			if (temp.Next.X != temp.X) // x change, so x is changing
+			if (thegrid.Next.X != thegrid.X) // x change, so x is changing
 			{
-				return temp.Next.X < temp.X ? -90 : 90;
+				return thegrid.Next.X < thegrid.X ? -90 : 90;
 			}
 			else // y is changing
 			{
-				return temp.Next.Y < temp.Y ? 0 : 180;
+				return thegrid.Next.Y < thegrid.Y ? 0 : 180;
 			}
 		}
 
@@ -602,26 +601,26 @@ public class FreeFlow_TrainData
 	/// <returns>
 	/// 	<c>true</c> the grid is valid to create new path; otherwise, <c>false</c>.
 	/// </returns>
-	/// <param name='m_toCheck'>
-	/// M_to check.
+	/// <param name='toCheck'>
+	/// The grid to check.
 	/// </param>
 	public
-	bool IsValidMove(FreeFlow_Grid m_toCheck)
+	bool IsValidMove(FreeFlow_Grid toCheck)
 	{
 
 		// A cell is free when its user ID is -1 or already this train's.
-		if (m_toCheck.GetUserID() != GetHashID() && m_toCheck.GetUserID() != -1)
+		if (toCheck.GetUserID() != GetHashID() && toCheck.GetUserID() != -1)
 		{
 			return false;
 		}
 
-		if (m_toCheck.IsReserved())
+		if (toCheck.IsReserved())
 		{
 			return false;
 		}
 
 		// Rejects diagonal moves: one coordinate must stay the same.
-		if (m_lastGrid.X != m_toCheck.X && m_lastGrid.Y != m_toCheck.Y )
+		if (m_lastGrid.X != toCheck.X && m_lastGrid.Y != toCheck.Y )
 		{
 
 			return false;
@@ -629,8 +628,8 @@ public class FreeFlow_TrainData
 
 		// Rejects jumps longer than one cell; together with the check above only the four
 		// neighbours or the last cell itself pass.
-		if (Mathf.Abs ( m_lastGrid.X - m_toCheck.X ) > 1 || 
-		    Mathf.Abs ( m_lastGrid.Y - m_toCheck.Y) >  1)
+		if (Mathf.Abs ( m_lastGrid.X - toCheck.X ) > 1 || 
+		    Mathf.Abs ( m_lastGrid.Y - toCheck.Y) >  1)
 		{
 			return false;
 		}
@@ -644,11 +643,11 @@ public class FreeFlow_TrainData
 	/// <returns>
 	/// 	<c>true</c> the grid is overlapping ; otherwise, <c>false</c>.
 	/// </returns>
-	/// <param name='m_toCheck'>
-	/// M_to check.
+	/// <param name='toCheck'>
+	/// The grid to check.
 	/// </param>
 	public
-	bool IsOverlapping(FreeFlow_Grid m_toCheck)
+	bool IsOverlapping(FreeFlow_Grid toCheck)
 	{
 
 
@@ -659,22 +658,22 @@ public class FreeFlow_TrainData
 		{
 
 			// if current node is also the grid , then we have reached till the element, so start checking the nodePath Elements
-			if (m_toCheck.isEqualTo(temp))
+			if (toCheck.isEqualTo(temp))
 			{
 				m_lastGrid = temp;
 				
-				FreeFlow_Grid tt = temp.Next;
+				FreeFlow_Grid next = temp.Next;
 				
 				// Releases ownership of every cell after the cut point so other trains may use
 				// them.
 				do
 				{
-					if (tt != null)
+					if (next != null)
 					{
-						tt.ResetUserIDs();
-						tt = tt.Next;
+						next.ResetUserIDs();
+						next = next.Next;
 					}
-				} while(tt != null);
+				} while(next != null);
 				
 				m_lastGrid.Next = null;
 

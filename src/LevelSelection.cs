@@ -32,7 +32,6 @@ public class LevelSelection : MonoBehaviour
     public AudioClip[] reachYourDestination;
 
     public Transform[] Levels;
-    int tempNo;
 
     public Material SoundOnMat;
     public Material SoundOffMat;
@@ -69,8 +68,7 @@ public class LevelSelection : MonoBehaviour
         // Either way only the first level starts unlocked.
         if (PlayerPrefs.HasKey("PlaneControlLevels"))
         {
-            PlayerPrefsX.GetInt("PlaneControlLevels",out tempNo);
-            LevelsPlayed = tempNo;
+            PlayerPrefsX.GetInt("PlaneControlLevels",out LevelsPlayed);
         }
         else {
             PlayerPrefsX.SetInt("PlaneControlLevels", 1);
