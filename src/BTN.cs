@@ -33,7 +33,7 @@ public class BTN : MonoBehaviour
 			//Getting name of pressd button
 			btn_name = name;
 			// Calling the function from any desired object
-			Button_Reference.SendMessage (  "Action_"+ btn_name.ToString()) ;
+			Button_Reference.SendMessage (  "Action_"+ btn_name) ;
 		
 			// Resetting the scale to the one specified in the editor
 			transform.localScale =  new Vector3 ( Button_Scale.x , Button_Scale.y , transform.localScale.z ) ;

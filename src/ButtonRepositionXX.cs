@@ -16,7 +16,7 @@ void Start() {
         Vector3 m = _transform.localPosition;
         // Scales x by current aspect over Reference_Aspect; e.g. 16:9 (1.778) turns x=3 into about
         // 4.0.
-        m.x = ((float)UnityEngine.Screen.width / (float)UnityEngine.Screen.height) * m.x / Reference_Aspect;
+        m.x = ((float)UnityEngine.Screen.width / UnityEngine.Screen.height) * m.x / Reference_Aspect;
         _transform.localPosition = m;
     } 
 }

@@ -90,11 +90,11 @@ public class GameScript : MonoBehaviour
         SoundManager._Instance.PlayVocalForceWithForce(go321);
         
         Countertext.gameObject.SetActive(true);
-        Countertext.text = (3).ToString();
+        Countertext.text = "3";
         yield return new WaitForSeconds(1);
-        Countertext.text = (2).ToString();
+        Countertext.text = "2";
         yield return new WaitForSeconds(1);
-        Countertext.text = (1).ToString();
+        Countertext.text = "1";
         yield return new WaitForSeconds(1);
         Countertext.gameObject.SetActive(false);
 

@@ -81,8 +81,8 @@ public class MechanicScript : MonoBehaviour {
 	public AudioClip planeIsDirty, needToFillAir, repairCarefully, wipeAllDirt, manyScratches, decoratePlaneWithStickers, letsrRemoveThem, replaceParts;
 
 //Drag.............................................................
-	DragManagerVj[] drgMgrWhyMutliple;
-	DragManagerVj currnetDrgMgr;
+	DragManagerVj[] dragManagers;
+	DragManagerVj currentDragManager;
 
 	int allBoltFit = 0;
 	int RandomBolt1;
@@ -116,16 +116,16 @@ public class MechanicScript : MonoBehaviour {
 	}
 	void OnEnable(){
 		//Drag....................
-		if(drgMgrWhyMutliple == null){
+		if(dragManagers == null){
 			// The drag managers are looked up only once and kept across re-enables. Their order
 			// must match objsFromPanel.
-			drgMgrWhyMutliple = new DragManagerVj[objsFromPanel.Length];
+			dragManagers = new DragManagerVj[objsFromPanel.Length];
 			for(int a = 0; a < objsFromPanel.Length; a++){
-				if(drgMgrWhyMutliple[a] == null){
-					drgMgrWhyMutliple[a] = objsFromPanel[a].GetComponent<DragManagerVj>();
+				if(dragManagers[a] == null){
+					dragManagers[a] = objsFromPanel[a].GetComponent<DragManagerVj>();
 					DragConfig cfg = new DragConfig();
 					cfg.Offset = new Vector3(0.5f,0.5f,0.0f);
-					drgMgrWhyMutliple[a].config = cfg;
+					dragManagers[a].config = cfg;
 				}
 			}
 			
@@ -436,19 +436,19 @@ public class MechanicScript : MonoBehaviour {
 		sprayObj.gameObject.SetActive (true);
 	}
 
-	void CheckIndication(bool CheckingBool1, bool CheckingBool2, bool CheckingBool3){
+	void CheckIndication(bool cleaned1, bool cleaned2, bool cleaned3){
 		if (objPicked [0]) {
 			if (yellowDirtCleaned [0] && yellowDirtCleaned [1] && yellowDirtCleaned [2]) {
 				objDrag.GetComponent<Renderer> ().material = dirtObjMat;
 			}
 		}
-		if (CheckingBool1) {
+		if (cleaned1) {
 			Indication [0].SetActive (false);
 		}
-		if (CheckingBool2) {
+		if (cleaned2) {
 			Indication [1].SetActive (false);
 		}
-		if (CheckingBool3) {
+		if (cleaned3) {
 			Indication [2].SetActive (false);
 		}
 	}
@@ -487,8 +487,7 @@ public class MechanicScript : MonoBehaviour {
 	/// </summary>
 	IEnumerator RandomObjs(){
 		yield return new WaitForSeconds (0.1f);
-		int randomValue = UnityEngine.Random.Range (0, 4);
-		PlaneSelectionScript.planeSelected = randomValue;
+		PlaneSelectionScript.planeSelected = UnityEngine.Random.Range (0, 4);
 		ComparePlane ();
 		yield return new WaitForSeconds (2f);
 		StartCoroutine (RandomObjs ());
@@ -574,7 +573,7 @@ public class MechanicScript : MonoBehaviour {
 	}
 	void Action_Up(){
 		settingBtns.SetActive (true);
-		currnetDrgMgr = null;
+		currentDragManager = null;
 		// Clearing the picked flags waits 0.1 seconds, which lets a hint call that is already
 		// scheduled run first.
 		Invoke ("IndOff", 0.1f);
@@ -593,7 +592,7 @@ public class MechanicScript : MonoBehaviour {
 		ObjBool (0);
 
 		
-		currnetDrgMgr = drgMgrWhyMutliple[0];
+		currentDragManager = dragManagers[0];
 
 
 
@@ -607,7 +606,7 @@ public class MechanicScript : MonoBehaviour {
 		ObjBool (1);
 		
 		
-		currnetDrgMgr = drgMgrWhyMutliple[1];
+		currentDragManager = dragManagers[1];
 	}
 
 	void Drag_Obj3(){
@@ -617,7 +616,7 @@ public class MechanicScript : MonoBehaviour {
 		}
 		ObjBool (2);
 		   
-		currnetDrgMgr = drgMgrWhyMutliple[2];
+		currentDragManager = dragManagers[2];
 
 	}
 	void Drag_Obj4(){
@@ -628,14 +627,14 @@ public class MechanicScript : MonoBehaviour {
 		}
 		ObjBool (3);
 		   
-		currnetDrgMgr = drgMgrWhyMutliple[3];
+		currentDragManager = dragManagers[3];
 
 
 	}
 	void Drag_Obj5(){
 		Invoke ("IndicationsOn", 0.1f);
 		ObjBool (4);
-		currnetDrgMgr = drgMgrWhyMutliple[4];
+		currentDragManager = dragManagers[4];
 
 	}
 

@@ -8,8 +8,7 @@ public class MoreBtnEvent : MonoBehaviour {
 	/// Reads InputX.enabled but takes no action.
 	/// </summary>
 	void OnMouseUpAsButton () {
-		bool temp = InputX.enabled;
-		if (temp) {
+		if (InputX.enabled) {
 			
 		}
 	}

@@ -31,7 +31,7 @@ public class UIButtonXX : MonoBehaviour
                 Vector3 pos = _transform.localPosition;
                 // Shifts x in proportion to the screen aspect against a 4:3 reference. Example:
                 // 16:9 screen moves x=3 to about 4.
-                pos.x = ((float)Screen.width / (float)Screen.height) * pos.x / referenceAspect;
+                pos.x = ((float)Screen.width / Screen.height) * pos.x / referenceAspect;
                 _transform.localPosition = pos;
             }
 		
@@ -81,7 +81,7 @@ public class UIButtonXX : MonoBehaviour
 					btn_name = name ;
 					// Calls a method named Action_ plus this GameObject's name on the reference,
 					// so a button named Sound_btn calls Action_Sound_btn.
-					Button_Reference.SendMessage("Action_" + btn_name.ToString()) ;
+					Button_Reference.SendMessage("Action_" + btn_name) ;
 				}
 				
 				_transform.localScale = Button_Default_scale ;

@@ -22,7 +22,7 @@ public class _GameScript : MonoBehaviour {
 	/// Screen-space hit areas for the two scan targets. They are computed once in Start, so they go
 	/// stale if the camera or screen size changes afterwards.
 	/// </summary>
-	Rect rr1,rr2;
+	Rect mapArea,meterArea;
 	
 	
 	public bool ScannerStatus,OpenPopUpOfWire1,OpenPopUpOfWire2;
@@ -140,8 +140,8 @@ public class _GameScript : MonoBehaviour {
 
 		ScannerStatus = false;
 
-		rr1  = GetRect(RefrenceForMap1);
-		rr2  = GetRect(RefrenceForMap2);
+		mapArea  = GetRect(RefrenceForMap1);
+		meterArea  = GetRect(RefrenceForMap2);
 
 		IndicationMapScan.SetActive(false);
 		IndicationMeterScan.SetActive(false);
@@ -199,7 +199,7 @@ public class _GameScript : MonoBehaviour {
 				Debug.Log("Stop Scanner");
 				// Both areas test the release position. If the rectangles overlap, panel 1 wins,
 				// and a panel already fixed can't be reopened.
-				if(rr1.Contains(InputX.mousePosition)  && !Scan1Task)
+				if(mapArea.Contains(InputX.mousePosition)  && !Scan1Task)
 				{
 					Debug.Log ("OnMapUp");
 					IndicationMapScan.SetActive(false);
@@ -218,7 +218,7 @@ public class _GameScript : MonoBehaviour {
 					P1Spark [5].Play();
 					
 				}
-				else if(rr2.Contains(InputX.mousePosition)  && !Scan2Task)
+				else if(meterArea.Contains(InputX.mousePosition)  && !Scan2Task)
 				{
 					Debug.Log ("OnSpedoMeterUp");
 					IndicationMeterScan.SetActive(false);

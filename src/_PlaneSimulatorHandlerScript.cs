@@ -947,8 +947,7 @@ public class _PlaneSimulatorHandlerScript : MonoBehaviour {
 		// the exact target.
 		if (ProgressID == 1)
 		{
-			float CurrentCutOff = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float value = CurrentCutOff;
+			float value = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (value <= 0.25f)
 			{
 				yield return new WaitForEndOfFrame();
@@ -961,8 +960,7 @@ public class _PlaneSimulatorHandlerScript : MonoBehaviour {
 		}
 		else if(ProgressID == 2)
 		{
-			float CurrentCutOff = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float value = CurrentCutOff;
+			float value = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (value <= 0.50f)
 			{
 				yield return new WaitForEndOfFrame();
@@ -975,8 +973,7 @@ public class _PlaneSimulatorHandlerScript : MonoBehaviour {
 		}
 		else if(ProgressID == 3)
 		{
-			float CurrentCutOff = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float value = CurrentCutOff;
+			float value = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (value <= 0.75f)
 			{
 				yield return new WaitForEndOfFrame();
@@ -989,8 +986,7 @@ public class _PlaneSimulatorHandlerScript : MonoBehaviour {
 		}
 		else if(ProgressID == 4)
 		{
-			float CurrentCutOff = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float value = CurrentCutOff;
+			float value = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (value <= 1f)
 			{
 				yield return new WaitForEndOfFrame();
@@ -1003,8 +999,7 @@ public class _PlaneSimulatorHandlerScript : MonoBehaviour {
 		}
 		else if (ProgressID == 5)
 		{
-			float CurrentCutOff = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float value = CurrentCutOff;
+			float value = MainProgressBar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (value <= 1f)
 			{
 				yield return new WaitForEndOfFrame();

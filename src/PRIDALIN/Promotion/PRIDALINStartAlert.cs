@@ -227,8 +227,7 @@ namespace PRIDALIN.Promotion{
 		/// TextMaxLength the last word moves to a new line.
 		/// </summary>
 		public void SetText(TextMesh txtMesh, float TextMaxLength) { 
-			TextMesh Current = txtMesh;
-			string Text = Current.text.ToString();
+			string Text = txtMesh.text;
 			string[] textArray = Text.Split(' ');
 			string TextHolder = string.Empty;
 			for (int i = 0; i < textArray.Length; i++)
@@ -238,22 +237,22 @@ namespace PRIDALIN.Promotion{
 				{
 					TextHolder = textArray[0];
 					Text = TextHolder;
-					Current.text = Text;
+					txtMesh.text = Text;
 				}
 				if (i > 0)
 				{
 					TextHolder += " " + s;
 					Text = TextHolder;
-					Current.text = Text;
+					txtMesh.text = Text;
 				}
-				float TextLength = Current.GetComponent<Renderer>().bounds.size.x;
+				float TextLength = txtMesh.GetComponent<Renderer>().bounds.size.x;
 				if (TextLength > TextMaxLength)
 				{
 					// Drops the word and its trailing characters, then re-adds it after a newline.
 					TextHolder = TextHolder.Substring(0, TextHolder.Length - s.Length);
 					TextHolder += "\n" + s;
 					Text = TextHolder;
-					Current.text = Text;
+					txtMesh.text = Text;
 				}
 			}
 		}
